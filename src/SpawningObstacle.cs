@@ -1,0 +1,132 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class SpawningObstacle : MonoBehaviour
+{
+    public GameObject[] obstacles;
+    private int obstacleOnScreen = 5;
+    public static GameObject spawnerGameobject;
+
+    private int randomTypeObstacle;
+    private float spawningDictance;
+    private float spawnx;
+    private List<GameObject> activeObstacles;
+    private Vector3 spawnPosition;
+
+    private List<GameObject> activeBlackhole;
+    private float spawnBlackholeX = 102.5f;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        activeObstacles = new List<GameObject>();
+        for (int i = 0; i < obstacleOnScreen; i++)
+        {
+            spawningObtacle();
+        }
+
+        activeBlackhole = new List<GameObject>();
+        for (int i = 0; i < 3; i++)
+        {
+            spawningBlackhole();
+        }
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (Player.playerRB != null)
+        {
+            // Fires when the player's y, less 12, exceeds spawnx minus five spacings. With rows at
+            // 5 to 25, that means y above 12.
+            if (Player.playerRB.position.y - 12f > (spawnx - obstacleOnScreen * spawningDictance)) //-12: kepiting place
+            {
+                spawningObtacle();
+                // Spawning before deleting keeps five obstacles, dropping the lowest.
+                deletingObstacle();
+            }
+
+            // Each spawn raises spawnBlackholeX by 15. After Start it is 147.5, so the next hole
+            // comes once y passes 124.5.
+            if (Player.playerPosition.y > spawnBlackholeX - 23f)
+            {
+                spawningBlackhole();
+                deletingBlackhole();
+            }
+        }        
+    }
+
+    void spawningObtacle()
+    {
+        spawnPosition = new Vector3(Random.Range(-2.6f, 2.6f), 0, 1);
+        GameObject newObstacles = Instantiate(obstacles[0], spawnPosition, Quaternion.identity);
+
+        if (Player.playerRB != null)
+        {
+            if (Player.playerRB.position.y <= 100)
+            {
+                newObstacles.transform.localScale = new Vector3(1.5f, 1.5f, 1.5f);
+                spawningDictance = 5f;
+            }
+            else if (Player.playerRB.position.y <= 200)
+            {
+                newObstacles.transform.localScale = new Vector3(1.25f, 1.25f, 1.25f);
+                spawningDictance = 5f;
+            }
+            else if (Player.playerRB.position.y <= 300)
+            {
+                newObstacles.transform.localScale = new Vector3(1f, 1f, 1f);
+                spawningDictance = 5f;
+            }
+            else if (Player.playerRB.position.y >= 500)
+            {
+                newObstacles.transform.localScale = new Vector3(0.75f, 0.75f, 0.75f);
+                spawningDictance = 5f;
+            }
+
+            //set parent    
+            newObstacles.transform.SetParent(this.transform);
+
+            // Heights only increase, so the list stays ordered lowest first.
+            spawnx += spawningDictance;
+            newObstacles.transform.position += Vector3.up * spawnx;
+            activeObstacles.Add(newObstacles);
+        }
+    }
+
+    void spawningBlackhole()
+    {
+        spawnPosition = new Vector3(Random.Range(-2.6f, 2.6f), 0, 1);
+        GameObject newBlackhole = Instantiate(obstacles[2], spawnPosition, Quaternion.identity);
+
+        // Holes grow with height. Below 200 the prefab scale is kept.
+        if (Player.playerPosition.y >= 400)
+        {
+            newBlackhole.transform.localScale = new Vector3(0.5f, 0.5f, 0.5f);
+        }else if(Player.playerPosition.y >= 200)
+        {
+            newBlackhole.transform.localScale = new Vector3(0.45f, 0.45f, 0.45f);
+        }
+
+        //set parent    
+        newBlackhole.transform.SetParent(this.transform);
+
+        spawnBlackholeX += 15f;
+        newBlackhole.transform.position += Vector3.up * spawnBlackholeX;
+        activeBlackhole.Add(newBlackhole);
+    }
+
+    void deletingObstacle()
+    {
+        // Index 0 is the lowest obstacle. A spawn always runs first, so the list is not empty.
+        Destroy(activeObstacles[0]);
+        activeObstacles.RemoveAt(0);
+    }
+
+    void deletingBlackhole()
+    {
+        Destroy(activeBlackhole[0]);
+        activeBlackhole.RemoveAt(0);
+    }
+}
