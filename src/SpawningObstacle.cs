@@ -79,7 +79,7 @@ public class SpawningObstacle : MonoBehaviour
                 newObstacles.transform.localScale = new Vector3(1f, 1f, 1f);
                 spawningDictance = 5f;
             }
-            else if (Player.playerRB.position.y >= 500)
+            else if (Player.playerRB.position.y > 300)
             {
                 newObstacles.transform.localScale = new Vector3(0.75f, 0.75f, 0.75f);
                 spawningDictance = 5f;

@@ -60,7 +60,7 @@ public class GameTests
         Assert.Equal(new[] { 5f, 10, 15, 20, 25 }, Heights("Obstacle"));
         Frame(12.5f);
         Assert.Equal(new[] { 10f, 15, 20, 25, 30 }, Heights("Obstacle"));
-        foreach (var (height, scale) in new[] { (100f, 1.5f), (200f, 1.25f), (300f, 1f), (400f, 2f), (500f, 0.75f) })
+        foreach (var (height, scale) in new[] { (100f, 1.5f), (200f, 1.25f), (300f, 1f), (400f, 0.75f) })
         {
             Frame(height);
             Assert.Equal(scale, Children("Obstacle").Last().localScale.x);
