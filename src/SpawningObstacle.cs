@@ -8,7 +8,7 @@ public class SpawningObstacle : MonoBehaviour
     public static GameObject spawnerGameobject;
 
     private int randomTypeObstacle;
-    private float spawningDictance;
+    private float spawningDistance;
     private float spawnx;
     private List<GameObject> activeObstacles;
     private Vector3 spawnPosition;
@@ -22,7 +22,7 @@ public class SpawningObstacle : MonoBehaviour
         activeObstacles = new List<GameObject>();
         for (int i = 0; i < obstacleOnScreen; i++)
         {
-            spawningObtacle();
+            spawningObstacle();
         }
 
         activeBlackhole = new List<GameObject>();
@@ -40,9 +40,9 @@ public class SpawningObstacle : MonoBehaviour
         {
             // Fires when the player's y, less 12, exceeds spawnx minus five spacings. With rows at
             // 5 to 25, that means y above 12.
-            if (Player.playerRB.position.y - 12f > (spawnx - obstacleOnScreen * spawningDictance)) //-12: kepiting place
+            if (Player.playerRB.position.y - 12f > (spawnx - obstacleOnScreen * spawningDistance)) //-12: kepiting place
             {
-                spawningObtacle();
+                spawningObstacle();
                 // Spawning before deleting keeps five obstacles, dropping the lowest.
                 deletingObstacle();
             }
@@ -57,7 +57,7 @@ public class SpawningObstacle : MonoBehaviour
         }        
     }
 
-    void spawningObtacle()
+    void spawningObstacle()
     {
         spawnPosition = new Vector3(Random.Range(-2.6f, 2.6f), 0, 1);
         GameObject newObstacles = Instantiate(obstacles[0], spawnPosition, Quaternion.identity);
@@ -67,29 +67,29 @@ public class SpawningObstacle : MonoBehaviour
             if (Player.playerRB.position.y <= 100)
             {
                 newObstacles.transform.localScale = new Vector3(1.5f, 1.5f, 1.5f);
-                spawningDictance = 5f;
+                spawningDistance = 5f;
             }
             else if (Player.playerRB.position.y <= 200)
             {
                 newObstacles.transform.localScale = new Vector3(1.25f, 1.25f, 1.25f);
-                spawningDictance = 5f;
+                spawningDistance = 5f;
             }
             else if (Player.playerRB.position.y <= 300)
             {
                 newObstacles.transform.localScale = new Vector3(1f, 1f, 1f);
-                spawningDictance = 5f;
+                spawningDistance = 5f;
             }
             else if (Player.playerRB.position.y > 300)
             {
                 newObstacles.transform.localScale = new Vector3(0.75f, 0.75f, 0.75f);
-                spawningDictance = 5f;
+                spawningDistance = 5f;
             }
 
             //set parent    
             newObstacles.transform.SetParent(this.transform);
 
             // Heights only increase, so the list stays ordered lowest first.
-            spawnx += spawningDictance;
+            spawnx += spawningDistance;
             newObstacles.transform.position += Vector3.up * spawnx;
             activeObstacles.Add(newObstacles);
         }
