@@ -9,12 +9,12 @@ public class SpawningObstacle : MonoBehaviour
 
     private int randomTypeObstacle;
     private float spawningDistance;
-    private float spawnx;
+    private float spawnY;
     private List<GameObject> activeObstacles;
     private Vector3 spawnPosition;
 
     private List<GameObject> activeBlackhole;
-    private float spawnBlackholeX = 102.5f;
+    private float spawnBlackholeY = 102.5f;
 
     // Start is called before the first frame update
     void Start()
@@ -38,18 +38,18 @@ public class SpawningObstacle : MonoBehaviour
     {
         if (Player.playerRB != null)
         {
-            // Fires when the player's y, less 12, exceeds spawnx minus five spacings. With rows at
+            // Fires when the player's y, less 12, exceeds spawnY minus five spacings. With rows at
             // 5 to 25, that means y above 12.
-            if (Player.playerRB.position.y - 12f > (spawnx - obstacleOnScreen * spawningDistance)) //-12: kepiting place
+            if (Player.playerRB.position.y - 12f > (spawnY - obstacleOnScreen * spawningDistance)) //-12: kepiting place
             {
                 spawningObstacle();
                 // Spawning before deleting keeps five obstacles, dropping the lowest.
                 deletingObstacle();
             }
 
-            // Each spawn raises spawnBlackholeX by 15. After Start it is 147.5, so the next hole
+            // Each spawn raises spawnBlackholeY by 15. After Start it is 147.5, so the next hole
             // comes once y passes 124.5.
-            if (Player.playerPosition.y > spawnBlackholeX - 23f)
+            if (Player.playerPosition.y > spawnBlackholeY - 23f)
             {
                 spawningBlackhole();
                 deletingBlackhole();
@@ -89,8 +89,8 @@ public class SpawningObstacle : MonoBehaviour
             newObstacles.transform.SetParent(this.transform);
 
             // Heights only increase, so the list stays ordered lowest first.
-            spawnx += spawningDistance;
-            newObstacles.transform.position += Vector3.up * spawnx;
+            spawnY += spawningDistance;
+            newObstacles.transform.position += Vector3.up * spawnY;
             activeObstacles.Add(newObstacles);
         }
     }
@@ -112,8 +112,8 @@ public class SpawningObstacle : MonoBehaviour
         //set parent    
         newBlackhole.transform.SetParent(this.transform);
 
-        spawnBlackholeX += 15f;
-        newBlackhole.transform.position += Vector3.up * spawnBlackholeX;
+        spawnBlackholeY += 15f;
+        newBlackhole.transform.position += Vector3.up * spawnBlackholeY;
         activeBlackhole.Add(newBlackhole);
     }
 
