@@ -60,38 +60,38 @@ public class SpawningObstacle : MonoBehaviour
     void spawningObstacle()
     {
         spawnPosition = new Vector3(Random.Range(-2.6f, 2.6f), 0, 1);
-        GameObject newObstacles = Instantiate(obstacles[0], spawnPosition, Quaternion.identity);
+        GameObject newObstacle = Instantiate(obstacles[0], spawnPosition, Quaternion.identity);
 
         if (Player.playerRB != null)
         {
             if (Player.playerRB.position.y <= 100)
             {
-                newObstacles.transform.localScale = new Vector3(1.5f, 1.5f, 1.5f);
+                newObstacle.transform.localScale = new Vector3(1.5f, 1.5f, 1.5f);
                 spawningDistance = 5f;
             }
             else if (Player.playerRB.position.y <= 200)
             {
-                newObstacles.transform.localScale = new Vector3(1.25f, 1.25f, 1.25f);
+                newObstacle.transform.localScale = new Vector3(1.25f, 1.25f, 1.25f);
                 spawningDistance = 5f;
             }
             else if (Player.playerRB.position.y <= 300)
             {
-                newObstacles.transform.localScale = new Vector3(1f, 1f, 1f);
+                newObstacle.transform.localScale = new Vector3(1f, 1f, 1f);
                 spawningDistance = 5f;
             }
             else if (Player.playerRB.position.y > 300)
             {
-                newObstacles.transform.localScale = new Vector3(0.75f, 0.75f, 0.75f);
+                newObstacle.transform.localScale = new Vector3(0.75f, 0.75f, 0.75f);
                 spawningDistance = 5f;
             }
 
             //set parent    
-            newObstacles.transform.SetParent(this.transform);
+            newObstacle.transform.SetParent(this.transform);
 
             // Heights only increase, so the list stays ordered lowest first.
             spawnY += spawningDistance;
-            newObstacles.transform.position += Vector3.up * spawnY;
-            activeObstacles.Add(newObstacles);
+            newObstacle.transform.position += Vector3.up * spawnY;
+            activeObstacles.Add(newObstacle);
         }
     }
 
