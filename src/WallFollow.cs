@@ -10,8 +10,7 @@ public class WallFollow : MonoBehaviour
         if (player != null)
         {
             // Keeps its own x and tracks only the player's height.
-            Vector2 followtransform = new Vector2(transform.position.x, player.position.y);
-            transform.position = followtransform;
+            transform.position = new Vector2(transform.position.x, player.position.y);
         }
     }
 }
